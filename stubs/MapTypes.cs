@@ -20,12 +20,7 @@ public class Class
 
 public class Constraint
 {
-    public readonly string Name;
-
-    public Constraint(string name)
-    {
-        Name = name;
-    }
+    public Constraint(string name) { }
 }
 
 public class EdgeDistanceConstraint : Constraint
