@@ -95,7 +95,8 @@ public class ObjectDef
     {
         RandomMap map = RandomMap.Current;
         map.Log("ObjectDef.Place", name, item, playerID, x, z, count);
-        unitOfPlayer[playerID] = map.AddUnit(map.XFractionToMeters(x), map.ZFractionToMeters(z));
+        map.Units.Add(new float[] { map.XFractionToMeters(x), map.ZFractionToMeters(z) });
+        unitOfPlayer[playerID] = map.Units.Count - 1;
     }
 
     public void PlaceInArea(int playerID, Area area, int count) => PlaceAtLoc(playerID, area.X, area.Z, count);

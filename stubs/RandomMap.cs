@@ -38,7 +38,7 @@ public abstract class RandomMap
 
     public abstract void Main();
 
-    internal static string Format(string name, params object[] args)
+    private static string Format(string name, params object[] args)
     {
         return name + "(" + string.Join(", ", args.Select(a => Convert.ToString(a, CultureInfo.InvariantCulture))) + ")";
     }
@@ -104,12 +104,6 @@ public abstract class RandomMap
 
     public float XFractionToMeters(float fraction) => fraction * MapMeters;
     public float ZFractionToMeters(float fraction) => fraction * MapMeters;
-
-    internal int AddUnit(float x, float z)
-    {
-        Units.Add(new float[] { x, z });
-        return Units.Count - 1;
-    }
 
     public void GetUnitPosition(int unitID, out float x, out float z)
     {

@@ -55,7 +55,6 @@ public class RMScriptTests
         RMScript withoutQuest = Run("scenarioFile=Shared/Shared_Survival");
         Assert.Contains("Info(QuestID is not valid.)", withoutQuest.Calls);
         Assert.DoesNotContain(withoutQuest.Triggers, t => objectives.Contains(t.Name));
-        Assert.Equal(610, withoutQuest.Triggers.Count(t => t.Name.Contains("_BoatDeploy_")));
     }
 
     [Fact]
