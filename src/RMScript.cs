@@ -82,7 +82,7 @@ public partial class RMScript : RandomMap
 
         if (MaintainCount > 0) {
             // AoE counts food sorta. 5 food = 1 UnitPoint. So at 200 you maintin a house + 3 towers = 8pts
-            TriggerCondition_PlayerUnitCount(playerID, strDeployUnit, "<=", MaintainCount);
+            TriggerCondition_PlayerUnitCount(playerID, strDeployUnit, "<", MaintainCount);
         }
 
         if (!string.IsNullOrEmpty(strReqQuestVar)) {
