@@ -89,9 +89,7 @@ public partial class RMScript : RandomMap
             TriggerCondition_QuestVarCheck(strReqQuestVar, "==", 0);
         }
 
-        // The cap of 180 matches m_MaxPopAllowed. The two values are kept apart, so both must be
-        // changed together.
-        TriggerCondition_PlayerPopulation(playerID, "<", 180);
+        TriggerCondition_PlayerPopulation(playerID, "<", m_MaxPopAllowed);
 
         // Complete variable is in check for safety reasons. Better keep it in than not.
         TriggerCondition_QuestVarCheck("ATTACK_COMPLETE", "==", 0);
@@ -214,7 +212,7 @@ public partial class RMScript : RandomMap
             TriggerCondition_QuestVarCheck(strReqQuestVar, "==", 0);
         }
 
-        TriggerCondition_PlayerPopulation(playerID, "<", 180);
+        TriggerCondition_PlayerPopulation(playerID, "<", m_MaxPopAllowed);
 
         // Complete variable is in check for safety reasons. Better keep it in than not.
         TriggerCondition_QuestVarCheck("ATTACK_COMPLETE", "==", 0);
@@ -600,9 +598,6 @@ public partial class RMScript : RandomMap
     int m_CurrentObjectIndex = 1;
     int m_CurrentAreaIndex = 1;
 
-    /// <summary>
-    /// Both spawn triggers check the same 180 as a literal value.
-    /// </summary>
     int m_MaxPopAllowed = 180;
 
     string m_DefaultTerrain = "Greek Coast";
