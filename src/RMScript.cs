@@ -294,10 +294,10 @@ public partial class RMScript : RandomMap
         // FailCounter starts at 0. The objective triggers below compare against it.
         TriggerEffect_QuestVarSet("FailCounter", 0);
 
-        int gameObjectID = VariableGet("QuestID", 0);
+        int questID = VariableGet("QuestID", 0);
 
         // Without a QuestID no objective triggers are made, but the waves are still created.
-        if (gameObjectID == 0)
+        if (questID == 0)
             Info("QuestID is not valid.");
         else
         {
@@ -306,32 +306,32 @@ public partial class RMScript : RandomMap
             CreateTrigger("Primary_Win", true, true, false, 2, false, false);
             TriggerCondition_QuestVarCheck("FailCounter", "<", 100);
             TriggerCondition_Timer(600);
-            TriggerEffect_QuestObjectiveComplete(gameObjectID, "UnderHundred");
+            TriggerEffect_QuestObjectiveComplete(questID, "UnderHundred");
 
             CreateTrigger("Primary_Lose", true, true, false, 2, false, false);
             TriggerCondition_QuestVarCheck("FailCounter", ">=", 100);
             TriggerCondition_Timer(600);
-            TriggerEffect_QuestObjectiveFail(gameObjectID, "UnderHundred");
+            TriggerEffect_QuestObjectiveFail(questID, "UnderHundred");
 
             CreateTrigger("Secondary_Two_Win", true, true, false, 4, false, false);
             TriggerCondition_QuestVarCheck("FailCounter", "<", 40);
             TriggerCondition_Timer(600);
-            TriggerEffect_QuestObjectiveComplete(gameObjectID, "UnderFourty");
+            TriggerEffect_QuestObjectiveComplete(questID, "UnderFourty");
 
             // This has no timer, so the objective fails as soon as 40 failures are reached.
             // Secondary_One_Lose works the same way at 20.
             CreateTrigger("Secondary_Two_Lose", true, true, false, 2, false, false);
             TriggerCondition_QuestVarCheck("FailCounter", ">=", 40);
-            TriggerEffect_QuestObjectiveFail(gameObjectID, "UnderFourty");
+            TriggerEffect_QuestObjectiveFail(questID, "UnderFourty");
 
             CreateTrigger("Secondary_One_Win", true, true, false, 4, false, false);
             TriggerCondition_QuestVarCheck("FailCounter", "<", 20);
             TriggerCondition_Timer(600);
-            TriggerEffect_QuestObjectiveComplete(gameObjectID, "UnderTwenty");
+            TriggerEffect_QuestObjectiveComplete(questID, "UnderTwenty");
 
             CreateTrigger("Secondary_One_Lose", true, true, false, 2, false, false);
             TriggerCondition_QuestVarCheck("FailCounter", ">=", 20);
-            TriggerEffect_QuestObjectiveFail(gameObjectID, "UnderTwenty");
+            TriggerEffect_QuestObjectiveFail(questID, "UnderTwenty");
         }
         
         WaveManager();
