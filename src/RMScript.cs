@@ -13,8 +13,7 @@ public partial class RMScript : RandomMap
 
         float locX = 0;
         float locZ = 0;
-        string prefix = "UtilsCA_CAMPA" + "_";
-        string truex = "true";
+        string prefix = "UtilsCA_CAMPA_";
         string spawnLocString = null;
 
         int spawnTriggerID = -1;    // Fetch the attribs for the return value later on
@@ -61,11 +60,11 @@ public partial class RMScript : RandomMap
             if (bForceArmy) {
                 CreateTrigger(prefix + m_CurrentCampIndex + "_TRIGGER_LOOP", false, false, true);
                 TriggerCondition_Timer(19.0f);
-                TriggerEffect_ArmyMove(playerID, loopArmyID, strTargetLoc, truex);
+                TriggerEffect_ArmyMove(playerID, loopArmyID, strTargetLoc, "true");
             }
 
             moveTriggerID = CreateTrigger(prefix + m_CurrentCampIndex + "_TRIGGER_MOVE", false, false);
-            TriggerEffect_ArmyMove(playerID, loopArmyID, strTargetLoc, truex);
+            TriggerEffect_ArmyMove(playerID, loopArmyID, strTargetLoc, "true");
         }
 
         // Conditions and effects below attach to the trigger created last, so they must follow
@@ -95,7 +94,7 @@ public partial class RMScript : RandomMap
         TriggerCondition_QuestVarCheck("ATTACK_COMPLETE", "==", 0);
 
         // Effects
-        TriggerEffect_ArmyDeploy(playerID, loopArmyID, strDeployUnit, spawnLocString, 1, truex);
+        TriggerEffect_ArmyDeploy(playerID, loopArmyID, strDeployUnit, spawnLocString, 1, "true");
 
         // The move trigger runs only when the spawn effect fires it, so freshly deployed units
         // march right after they appear.
@@ -126,7 +125,6 @@ public partial class RMScript : RandomMap
         float createX = 0;
         float createZ = 0;
         string prefix = "UtilsCA_CAMPL_";
-        string truex = "true";
         string spawnLocString = null;
 
         int spawnTriggerID = -1;    // Fetch the attribs for the return value later on
@@ -181,13 +179,13 @@ public partial class RMScript : RandomMap
             if (bForceArmy) {
                 loopTriggerID = CreateTrigger(prefix + m_CurrentCampIndex + "_TRIGGER_LOOP", false, false, true);
                 TriggerCondition_Timer(nLoopDelay);
-                TriggerEffect_ArmyMove(playerID, loopArmyID, strTargetLoc, truex);
+                TriggerEffect_ArmyMove(playerID, loopArmyID, strTargetLoc, "true");
             }
 
             moveTriggerID = CreateTrigger(prefix + m_CurrentCampIndex + "_TRIGGER_MOVE", false, false);
             // The loop trigger ID is passed on as well. It is -1 when bForceArmy is false or no
             // target is set.
-            TriggerEffect_ArmyMove(playerID, loopArmyID, strTargetLoc, truex, loopTriggerID);
+            TriggerEffect_ArmyMove(playerID, loopArmyID, strTargetLoc, "true", loopTriggerID);
         }
 
         spawnTriggerID = CreateTrigger(prefix + m_CurrentCampIndex + "_TRIGGER_SPAWN", true, false, true);
@@ -218,7 +216,7 @@ public partial class RMScript : RandomMap
         TriggerCondition_QuestVarCheck("ATTACK_COMPLETE", "==", 0);
 
         // Effects
-        TriggerEffect_ArmyDeploy(playerID, loopArmyID, strDeployUnit, spawnLocString, 1, truex);
+        TriggerEffect_ArmyDeploy(playerID, loopArmyID, strDeployUnit, spawnLocString, 1, "true");
 
         if (moveTriggerID > -1) {
             // Only move when units are gathered
